@@ -81,7 +81,7 @@ public class GameManager : MonoBehaviour
         if (Time.time >= _nextSpawnTime)
         {
             Instantiate(hexagonPrefab, Vector3.zero, Quaternion.identity);
-            _nextSpawnTime = Time.time + 1f;
+            _nextSpawnTime = Time.time + SpawnRate;
         }
     }
 
